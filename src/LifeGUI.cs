@@ -1,0 +1,26 @@
+using UnityEngine;
+
+/// <summary>
+/// Drives the "life" animator parameter from hero life changes.
+/// </summary>
+public class LifeGUI : MonoBehaviour {
+	private Animator anime;
+	// Use this for initialization
+	void Awake(){
+		// Subscribes in Awake so it is listening before any Start can raise a change.
+		EventListener.onHeroLifeChange += changeLife;
+	}
+	void Start () {
+		anime = GetComponent<Animator> ();
+	}
+	
+	// Update is called once per frame
+	void Update () {
+	
+	}
+
+	void changeLife(int i){
+		anime.SetInteger ("life", i);
+	}
+
+}
