@@ -25,6 +25,8 @@ public class HeroLife : MonoBehaviour {
 		if (go == this.gameObject) {
 			life--;
 			if(life < 1){
+				// Unsubscribes before the reload so the static event no longer calls this hero.
+				EventListener.onBulletHit -= hit;
 				EventListener.triggerGameOver ();
 			}
 			Debug.Log (life);
