@@ -20,13 +20,16 @@ public class HeroLife : MonoBehaviour {
 	
 	}
 
+	// Unsubscribes when the reload destroys this hero, so the static event no longer calls it.
+	void OnDestroy(){
+		EventListener.onBulletHit -= hit;
+	}
+
 	void hit(GameObject go){
 		// Bullet hits arrive for any object, so only hits on the hero count.
 		if (go == this.gameObject) {
 			life--;
 			if(life < 1){
-				// Unsubscribes before the reload so the static event no longer calls this hero.
-				EventListener.onBulletHit -= hit;
 				EventListener.triggerGameOver ();
 			}
 			Debug.Log (life);

@@ -1,8 +1,10 @@
 using System;
+using System.Collections.Generic;
 using System.IO;
 using System.Reflection;
 using UnityEngine;
 using Xunit;
+using Object = UnityEngine.Object;
 
 /// <summary>
 /// Each job, through the start's level and its lines of input.
@@ -115,6 +117,10 @@ public class Jobs {
 	public void GameOverReloadsTheLevelWithAHeroAtFullLife () {
 		GameObject hero = find ("Hero");
 		cristalByTheHero ();
+		until (() => find ("LifeGUI").GetComponent<Animator> ().integers.GetValueOrDefault ("life") == 1);
+		// Two webs at once: a second hit comes in the same frame as the one that ends its life.
+		Object.Instantiate (Level.web, hero.transform.position, Quaternion.identity);
+		Object.Instantiate (Level.web, hero.transform.position, Quaternion.identity);
 		until (() => find ("Hero") != hero);
 		hero = find ("Hero");
 		cristalByTheHero ();

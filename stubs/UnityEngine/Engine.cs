@@ -108,6 +108,12 @@ namespace UnityEngine {
 		}
 
 		static void kill (GameObject o) {
+			if (o.dead) {
+				return;
+			}
+			foreach (Component c in o.components) {
+				send (c, "OnDestroy");
+			}
 			o.dead = true;
 			objects.Remove (o);
 			components.RemoveAll (c => c.gameObject == o);
