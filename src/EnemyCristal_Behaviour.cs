@@ -24,7 +24,7 @@ public class EnemyCristal_Behaviour : MonoBehaviour {
 				Vector2 vec = new Vector2 (cristal.transform.position.x - transform.position.x, cristal.transform.position.y - transform.position.y);
 				if (vec.magnitude < 0.5) {
 					// Pushes away from a crystal closer than 0.5 units.
-					moveCristal (vec.x - 1, vec.y * -1);
+					moveCristal (vec.x * -1, vec.y * -1);
 				}
 			}
 		}
@@ -41,8 +41,7 @@ public class EnemyCristal_Behaviour : MonoBehaviour {
 
 	void moveCristal(float horizontal, float vertical){
 		GetComponent<Rigidbody2D>().AddForce(new Vector2(horizontal,vertical));
-		// Vector2.Angle is unsigned, so left and right headings give the same rotation.
-		GetComponent<Rigidbody2D>().rotation = Vector2.Angle(Vector2.up, new Vector2(horizontal, vertical));
+		GetComponent<Rigidbody2D>().rotation = Vector2.SignedAngle(Vector2.up, new Vector2(horizontal, vertical));
 	}
 
 	void attack(){

@@ -25,7 +25,7 @@ public class EnemySpider_Behaviour : MonoBehaviour {
 					Vector2 vec = new Vector2 (spider.transform.position.x - transform.position.x, spider.transform.position.y - transform.position.y);
 					if (vec.magnitude < 1) {
 						// Pushes away from a spider closer than 1 unit.
-						moveSpider (vec.x - 1, vec.y * -1);
+						moveSpider (vec.x * -1, vec.y * -1);
 					}
 				}
 			}

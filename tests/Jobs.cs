@@ -157,4 +157,23 @@ public class Jobs {
 		}
 		Assert.True (least < 0.05f && most > 0.95f);
 	}
+
+	static GameObject[] twoCloseTogether (GameObject prefab, float y) {
+		return new[] { Object.Instantiate (prefab, new Vector3 (-20, y, 0), Quaternion.identity), Object.Instantiate (prefab, new Vector3 (-19.7f, y, 0), Quaternion.identity) };
+	}
+
+	[Fact]
+	public void EnemiesPushApartAlongXAndTheCristalFacesTheHero () {
+		Level.Run ("wait 3");
+		GameObject[] spiders = twoCloseTogether (Level.spider, 20), cristals = twoCloseTogether (Level.cristal, -20);
+		GameObject cristal = GameObject.FindGameObjectsWithTag ("EnemyCristal") [0];
+		cristal.transform.position = new Vector3 (-1, 0, 0);
+		find ("Fairy").transform.position = new Vector3 (0, 3, 0);
+		Level.Run ("wait 10");
+		foreach (GameObject[] pair in new[] { spiders, cristals }) {
+			Assert.True (pair [0].transform.position.x < -20);
+			Assert.True (pair [1].transform.position.x > -19.7f);
+		}
+		Assert.Equal (270, cristal.transform.angle, 1);
+	}
 }

@@ -17,11 +17,10 @@ namespace UnityEngine {
 		public static Vector2 operator * (Vector2 a, float d) => new Vector2 (a.x * d, a.y * d);
 
 		/// <summary>
-		/// The unsigned angle in degrees between the two directions.
+		/// The angle in degrees from one direction to the other, counterclockwise positive.
 		/// </summary>
-		public static float Angle (Vector2 from, Vector2 to) {
-			float d = from.magnitude * to.magnitude;
-			return d == 0 ? 0 : MathF.Acos (Math.Clamp ((from.x * to.x + from.y * to.y) / d, -1, 1)) * 180 / MathF.PI;
+		public static float SignedAngle (Vector2 from, Vector2 to) {
+			return MathF.Atan2 (from.x * to.y - from.y * to.x, from.x * to.x + from.y * to.y) * 180 / MathF.PI;
 		}
 	}
 
