@@ -19,6 +19,10 @@ public class AttackDetection : MonoBehaviour {
 	
 	}
 
+	void OnDestroy(){
+		EventListener.onHeroAttack -= attackDetector;
+	}
+
 	void OnTriggerEnter2D(Collider2D col){
 		trigger = true;
 		enemy = col.gameObject;

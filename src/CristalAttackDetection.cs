@@ -19,6 +19,10 @@ public class CristalAttackDetection : MonoBehaviour {
 	void Update () {
 	}
 
+	void OnDestroy(){
+		EventListener.onCristalAttack -= attackDetector;
+	}
+
 	void OnTriggerEnter2D(Collider2D col){
 		trigger = true;
 		hero = col.gameObject;

@@ -18,6 +18,10 @@ public class EnemyCristal_Life : MonoBehaviour {
 	void Update () {
 	}
 
+	void OnDestroy(){
+		EventListener.onEnemyHit -= getHit;
+	}
+
 	void getHit(GameObject go){
 		Debug.Log (name);
 		// Every instance hears every enemy hit, so only a hit on this object counts.

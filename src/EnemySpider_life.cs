@@ -18,6 +18,10 @@ public class EnemySpider_life : MonoBehaviour {
 	void Update () {
 	}
 
+	void OnDestroy(){
+		EventListener.onEnemyHit -= getHit;
+	}
+
 	void getHit(GameObject go){
 		Debug.Log (name);
 		// The event fires for every enemy hit, so this filters to hits on this spider.

@@ -44,8 +44,8 @@ public class EventListener : MonoBehaviour {
 	public static event CristalAttackAction onCristalAttack;
 
 	public static void triggerHeroMovement(float hor, float ver){
-		// Raising an event with no subscribers throws, so each event needs a listener in the
-		// scene.
+		// Raising an event with no subscribers throws, so each event, except the enemy hit, needs a
+		// listener in the scene.
 		onHeroMovement (hor, ver);
 	}
 
@@ -74,7 +74,8 @@ public class EventListener : MonoBehaviour {
 	}
 
 	public static void triggerEnemyHit(GameObject enemy){
-		onEnemyHit (enemy);
+		// Every enemy may have died and unsubscribed.
+		onEnemyHit?.Invoke (enemy);
 	}
 
 	public static void triggerCristalAttack(){

@@ -25,6 +25,10 @@ public class FairyMovement : MonoBehaviour {
 		}
 	}
 
+	void OnDestroy(){
+		EventListener.onFairyMovement -= moveFairy;
+	}
+
 	/// <summary>
 	/// Adds force and snaps rotation to 45-degree steps. Sprite faces up, and rotation is
 	/// counterclockwise.

@@ -26,6 +26,12 @@ public class FairySpells : MonoBehaviour {
 		
 	}
 
+	void OnDestroy(){
+		EventListener.onFairyNotASpell -= notASpell;
+		EventListener.onFairyHigh -= high;
+		EventListener.onFairyLow -= low;
+	}
+
 	void high(){
 		GetComponent<AudioSource> ().PlayOneShot (High);
 	}

@@ -22,6 +22,12 @@ public class HeroMovement : MonoBehaviour {
 		// Resets to idle each frame. Move and attack events set the mode again while they last.
 		anim.SetInteger ("mode", 0);
 	}
+
+	void OnDestroy(){
+		EventListener.onHeroMovement -= moveHero;
+		EventListener.onHeroAttack -= attack;
+		EventListener.onHeroSpecial -= special;
+	}
 	
 	/// <summary>
 	/// Adds force and snaps rotation by input sign in 45-degree steps. The sprite faces up, and

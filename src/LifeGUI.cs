@@ -9,14 +9,18 @@ public class LifeGUI : MonoBehaviour {
 	void Awake(){
 		// Subscribes in Awake so it is listening before any Start can raise a change.
 		EventListener.onHeroLifeChange += changeLife;
+		anime = GetComponent<Animator> ();
 	}
 	void Start () {
-		anime = GetComponent<Animator> ();
 	}
 	
 	// Update is called once per frame
 	void Update () {
 	
+	}
+
+	void OnDestroy(){
+		EventListener.onHeroLifeChange -= changeLife;
 	}
 
 	void changeLife(int i){

@@ -19,6 +19,10 @@ public class SystemEvents : MonoBehaviour {
 	
 	}
 
+	void OnDestroy(){
+		EventListener.onGameOver -= gameOver;
+	}
+
 	void gameOver(){
 		Scene scene = SceneManager.GetActiveScene ();
 		// Reloading builds a new set of objects. Static fields keep their values across the

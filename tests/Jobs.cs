@@ -114,6 +114,26 @@ public class Jobs {
 	}
 
 	[Fact]
+	public void KilledEnemiesHearNoMoreAttacks () {
+		Level.Run ("wait 3");
+		find ("Fairy").transform.position = new Vector3 (0, 3, 0);
+		// Both enemies killed in front of the hero, which stands in the crystal's range.
+		foreach (string tag in new[] { "EnemySpider", "EnemyCristal" }) {
+			GameObject.FindGameObjectsWithTag (tag) [0].transform.position = new Vector3 (0, 0.5f, 0);
+			Level.Run ("");
+			Level.Run ("Hero_Attack");
+			Level.Run ("Hero_Attack");
+		}
+		find ("Fairy").transform.position = new Vector3 (0, 0.5f, 0);
+		Level.Run ("");
+		Level.Run ("Hero_Attack");
+		// A crystal out of the hero's reach attacks, and the dead crystal's range does not.
+		GameObject far = Object.Instantiate (Level.cristal, new Vector3 (0, -2.9f, 0), Quaternion.identity);
+		until (() => far.GetComponent<Animator> ().integers.GetValueOrDefault ("mode") == 1);
+		Assert.False (find ("LifeGUI").GetComponent<Animator> ().integers.ContainsKey ("life"));
+	}
+
+	[Fact]
 	public void GameOverReloadsTheLevelWithAHeroAtFullLife () {
 		GameObject hero = find ("Hero");
 		cristalByTheHero ();
@@ -124,6 +144,9 @@ public class Jobs {
 		until (() => find ("Hero") != hero);
 		hero = find ("Hero");
 		cristalByTheHero ();
+		// The new level's hero turns to the crystal and attacks it, and the fairy moves and plays.
+		Level.Run ("Hero_Vertical=-1 Fairy_Horizontal=1 Fairy_High");
+		Level.Run ("Hero_Vertical=0 Fairy_Horizontal=0 Hero_Attack");
 		until (() => find ("LifeGUI").GetComponent<Animator> ().integers.ContainsKey ("life"));
 		Assert.Equal (2, integer ("LifeGUI", "life"));
 		Assert.True (find ("Hero") == hero);

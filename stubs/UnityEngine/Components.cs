@@ -10,6 +10,7 @@ namespace UnityEngine {
 		public Dictionary<string, int> integers = new Dictionary<string, int> ();
 
 		public void SetInteger (string name, int value) {
+			live ();
 			integers [name] = value;
 		}
 
@@ -20,13 +21,11 @@ namespace UnityEngine {
 	}
 
 	/// <summary>
-	/// Prints what it plays; a destroyed source plays nothing.
+	/// Prints what it plays.
 	/// </summary>
 	public class AudioSource : Component {
 		public void PlayOneShot (AudioClip clip) {
-			if (alive) {
-				Console.WriteLine (name + " plays " + clip.name);
-			}
+			Console.WriteLine (name + " plays " + clip.name);
 		}
 	}
 

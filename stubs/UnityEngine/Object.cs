@@ -114,10 +114,20 @@ namespace UnityEngine {
 		internal bool started;
 		public GameObject gameObject { get; internal set; }
 		public Transform transform => gameObject.transform;
-		public override string name { get => gameObject.name; set => gameObject.name = value; }
+		public override string name { get { live (); return gameObject.name; } set => gameObject.name = value; }
 		internal override bool alive => gameObject.alive;
 
-		public T GetComponent<T> () where T : Component => gameObject.GetComponent<T> ();
+		public T GetComponent<T> () where T : Component {
+			live ();
+			return gameObject.GetComponent<T> ();
+		}
+
+		// As in the engine, using a destroyed component throws.
+		internal void live () {
+			if (!alive) {
+				throw new InvalidOperationException (GetType ().Name + " has been destroyed");
+			}
+		}
 
 		internal virtual Component copy () => (Component) MemberwiseClone ();
 	}
