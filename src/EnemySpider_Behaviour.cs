@@ -76,7 +76,7 @@ public class EnemySpider_Behaviour : MonoBehaviour {
 		Debug.Log (cooldown);
 		cooldown = 0;
 		// The web spawns at the first child's position, so the prefab needs at least one child.
-		Rigidbody2D spiderShot = Instantiate (web,transform.GetChild (0).position,Quaternion.identity) as Rigidbody2D;
+		Rigidbody2D spiderShot = Instantiate (web,transform.GetChild (0).position,Quaternion.identity);
 		spiderShot.AddForce (attackTo);
 	}
 }
