@@ -23,8 +23,8 @@ public class LifeGUI : MonoBehaviour {
 		EventListener.onHeroLifeChange -= changeLife;
 	}
 
-	void changeLife(int i){
-		anime.SetInteger ("life", i);
+	void changeLife(int life){
+		anime.SetInteger ("life", life);
 	}
 
 }
