@@ -1,7 +1,7 @@
 using UnityEngine;
 
 /// <summary>
-/// Spawns the prefab at this position every 3001 frames, with the first spawn on the second frame.
+/// Spawns the prefab at this position every 3001 frames, with the first spawn on the third frame.
 /// </summary>
 public class Instantiator : MonoBehaviour {
 
@@ -11,8 +11,8 @@ public class Instantiator : MonoBehaviour {
 	void Start () {
 		// Spawns use this object's x and y, with z fixed at 0.5.
 		InstaPosition = new Vector3 (transform.position.x, transform.position.y, 0.5f);
-		// Starting at 2999 brings the first spawn almost at once. 2999 plus 1 exceeds 3000 on the
-		// second Update.
+		// Starting at 2999 brings the first spawn almost at once. The count first exceeds 3000 on the
+		// third Update.
 		cooldown = 2999;
 	}
 	
